@@ -1,0 +1,7 @@
+namespace ElnoFen.Models.Idx
+{
+    public class IndexManagementModels : BaseModels
+    {
+
+    }
+}
