@@ -2,6 +2,7 @@ using System;
 using System.Web;
 using System.Web.Security;
 using System.Web.Mvc;
+using System.Web.Routing;
 using ElnoFen.Models;
 
 namespace ElnoFen.Controllers
@@ -12,6 +13,14 @@ namespace ElnoFen.Controllers
 
         public IFormsAuthenticationService FormsService { get; set; }
         public IMembershipService MembershipService { get; set; }
+
+        protected override void Initialize(RequestContext requestContext)
+        {
+            if (FormsService == null) { FormsService = new FormsAuthenticationService(); }
+            if (MembershipService == null) { MembershipService = new AccountMembershipService(); }
+
+            base.Initialize(requestContext);
+        }
 
         public ActionResult LogOn()
         {

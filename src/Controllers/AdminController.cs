@@ -52,7 +52,7 @@ namespace ElnoFen.Controllers
             }
             else
             {
-                return View("Index" , "Home");
+                return View("Index" , "Home", loginUser);
             }
         }
 

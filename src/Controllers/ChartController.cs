@@ -9,7 +9,6 @@ using System.Web.UI.DataVisualization.Charting;
 using ElnoFen.DAO.Mst;
 using ElnoFen.Models.Mst;
 using ElnoFen.Utils;
-using ElnoFen.DAO.Rep;
 using OfficeOpenXml;
 using System.IO;
 using System.Drawing.Drawing2D;

@@ -3,15 +3,12 @@ using System.Web;
 using System.Web.Mvc;
 using System.Web.Security;
 using ElnoFen.Models;
-using ElnoFen.Models.IBatis;
 
 using ElnoFen.Models.Mst;
 using ElnoFen.DAO.Mst;
 using ElnoFen.Models.Sys;
 using ElnoFen.DAO.Sys;
 using ElnoFen.Controllers.Filters;
-using ElnoFen.Models.Fav;
-using ElnoFen.DAO.Fav;
 using ElnoFen.Models.New;
 using ElnoFen.DAO.New;
 using ElnoFen.DAO.Idx;

@@ -12,7 +12,6 @@ using ElnoFen.Models.Idx;
 using ElnoFen.Models.Mst;
 using ElnoFen.Models.Sys;
 using ElnoFen.Utils;
-using ElnoFen.Common;
 using log4net;
 using OfficeOpenXml;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using IBatisNet.DataMapper;
-using ElnoFen.Common;
 using ElnoFen.Models;
 using ElnoFen.Models.Mst;
 

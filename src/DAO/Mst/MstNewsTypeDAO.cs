@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Web;
 using IBatisNet.DataMapper;
 using ElnoFen.Models.Mst;
-using ElnoFen.Models.Common;
 
 namespace ElnoFen.DAO.Mst
 {

@@ -37,7 +37,7 @@ namespace ElnoFen.DAO.New
             return true;
         }
 
-        public IList<NewsModels> SearchNews(string newsTitle, string newsTypeCode, string newsContent, bool isAuthenticate,bool isInactive, int pageIndex)
+        public IList<NewsModels> SearchNews(string newsTitle, string newsTypeCode, string newsContent, bool isInactive, bool isAuthenticate, int pageIndex)
         {
             IDictionary<string, Object> filterStr = new Dictionary<String, Object>();
             filterStr.Add("newsTitle", newsTitle);
@@ -65,7 +65,7 @@ namespace ElnoFen.DAO.New
             return this.mapper.QueryForList<NewsModels>("New.selectNews", filterStr);
         }
 
-        public int SearchCountNews(string newsTitle, string newsTypeCode, string newsContent, bool isAuthenticate, bool isInactive)
+        public int SearchCountNews(string newsTitle, string newsTypeCode, string newsContent, bool isInactive, bool isAuthenticate)
         {
             IDictionary<string, Object> filterStr = new Dictionary<String, Object>();
             filterStr.Add("newsTitle", newsTitle);

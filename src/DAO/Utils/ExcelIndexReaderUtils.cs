@@ -6,7 +6,6 @@ using ElnoFen.Models.Idx;
 using ElnoFen.Models.Mst;
 using ElnoFen.Utils;
 using IBatisNet.DataMapper;
-using ElnoFen.Common;
 
 namespace ElnoFen.DAO.Utils
 {

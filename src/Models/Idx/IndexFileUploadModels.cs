@@ -4,7 +4,6 @@
  */
 using System.ComponentModel.DataAnnotations;
 using System.Web;
-using ElnoFen.Models.Common;
 
 namespace ElnoFen.Models.Idx
 {

@@ -1,0 +1,9 @@
+using IBatisNet.DataMapper;
+
+namespace ElnoFen.DAO
+{
+    public class BaseDAO
+    {
+        protected ISqlMapper mapper;
+    }
+}
