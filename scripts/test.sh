@@ -1,8 +1,11 @@
 #!/bin/bash
-# Builds the site and the tests, then runs every test under mono with xunit's console runner.
+# Builds the site and the tests, starts PostgreSQL and the site on a fresh database, runs every
+# test under mono with xunit's console runner, and stops what it started.
 set -e
 cd "$(dirname "$0")/.."
 dotnet build tests/ElnoFen.Tests.csproj -nologo -v q
+scripts/site.sh start fresh
+trap 'scripts/site.sh stop' EXIT
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 log=$(mktemp)
 set +e
