@@ -160,7 +160,7 @@ namespace IBatisNet.DataMapper
 
         private NpgsqlConnection Open()
         {
-            Dictionary<string, XmlElement> loaded = statements.Value;
+            Dictionary<string, XmlElement> loaded = statements.Value; // loading the maps reads the connection string
             NpgsqlConnection connection = new NpgsqlConnection(connectionString);
             connection.Open();
             return connection;
