@@ -74,7 +74,7 @@ namespace ElnoFen.Tests
             string code = admin.CreateNews(Site.Unique("Before"));
             Assert.Contains("value=\"" + code + "\"", admin.Get("/News/Edit?newsCode=" + code));
             string title = Site.Unique("After");
-            admin.PostFile("/News/Edit", "newsImageFile", "", null, "newsCode", code, "newsTitle", title, "newsTypeCode", "EV", "newsIntro", "i", "newsContent", "c");
+            admin.PostFile("/News/Edit", "newsImageFile", "", null, "newsCode", code, "newsTitle", title, "newsTypeCode", "EV", "newsIntro", "i", "newsContent", "<p>c</p>");
             Assert.Contains("<h2>" + title + "</h2>", admin.Get("/Home/News?newsCode=" + code));
         }
 

@@ -130,6 +130,7 @@ namespace ElnoFen.Controllers
 
         [HttpPost]
         [SessionExpireFilter]
+        [ValidateInput(false)]
         public ActionResult Edit(NewsModels news)
         {
             try
