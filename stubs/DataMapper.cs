@@ -112,15 +112,16 @@ namespace IBatisNet.DataMapper
             using (NpgsqlDataReader reader = command.ExecuteReader())
             {
                 string resultClass = statements.Value[statementName].GetAttribute("resultClass");
+                Lazy<Type> modelClass = new Lazy<Type>(() => AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(resultClass)).First(t => t != null));
                 while (reader.Read())
                 {
-                    rows.Add(MapRow(reader, resultClass));
+                    rows.Add(MapRow(reader, resultClass, modelClass));
                 }
             }
             return rows;
         }
 
-        private static object MapRow(NpgsqlDataReader reader, string resultClass)
+        private static object MapRow(NpgsqlDataReader reader, string resultClass, Lazy<Type> modelClass)
         {
             switch (resultClass.ToLowerInvariant())
             {
@@ -143,7 +144,7 @@ namespace IBatisNet.DataMapper
                 case "int":
                     return Convert.ToInt32(reader.GetValue(0));
             }
-            Type type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(resultClass)).First(t => t != null);
+            Type type = modelClass.Value;
             object result = Activator.CreateInstance(type);
             for (int i = 0; i < reader.FieldCount; i++)
             {
