@@ -1,3 +1,4 @@
+using System;
 using System.Net;
 using Xunit;
 
@@ -44,6 +45,10 @@ namespace ElnoFen.Tests
             Assert.Contains("The user name or password provided is incorrect.", site.Post("/Account/LogOn", "UserName", user, "Password", "wrong1"));
             site.Post("/Account/LogOn", "UserName", user, "Password", "secret1");
             Assert.Contains("/Account/LogOff", site.Get("/"));
+
+            site.Get("/Account/LogOff");
+            site.Post("/Account/LogOn?ReturnUrl=" + WebUtility.UrlEncode("http://localhost:8080/Account/LogOn"), "UserName", user, "Password", "secret1");
+            Assert.Equal(new Uri(Site.Root, "/"), site.LastUri);
         }
 
         [Fact]
