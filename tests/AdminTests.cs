@@ -1,5 +1,7 @@
+using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
+using ElnoFen.Utils;
 using Xunit;
 
 namespace ElnoFen.Tests
@@ -17,6 +19,13 @@ namespace ElnoFen.Tests
             Site wrong = new Site();
             Assert.Contains(Resource.MsgLoginFailed, wrong.Post("/Admin/Index", "userCode", "admin", "userPassword", "nope"));
             Assert.Contains(Resource.MsgLoginFailed, wrong.Post("/Admin/UserLogin", "userCode", "admin", "userPassword", "nope"));
+        }
+
+        [Fact]
+        public void PasswordHashIsTheSameWhenLogInsComeAtOnce()
+        {
+            string expected = MD5Utils.GetMd5Hash("admin123");
+            Assert.True(Enumerable.Range(0, 20000).AsParallel().All(i => MD5Utils.GetMd5Hash("admin123") == expected));
         }
 
         [Fact]

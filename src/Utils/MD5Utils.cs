@@ -13,7 +13,12 @@ namespace ElnoFen.Utils
         public static string GetMd5Hash(string input)
         {
             // Convert the input string to a byte array and compute the hash.
-            byte[] data = md5Hash.ComputeHash(Encoding.UTF8.GetBytes(input));
+            // The shared instance is not thread-safe, so one thread at a time uses it.
+            byte[] data;
+            lock (md5Hash)
+            {
+                data = md5Hash.ComputeHash(Encoding.UTF8.GetBytes(input));
+            }
 
             // Create a new Stringbuilder to collect the bytes and create a string.
             StringBuilder sBuilder = new StringBuilder();
