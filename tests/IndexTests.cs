@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Http;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -16,6 +17,13 @@ namespace ElnoFen.Tests
             return admin.PostFile("/Index/UploadIndexFile", "indexFile", "index.xlsx", Site.Workbook(rows));
         }
 
+        // Posts the clear form of Index/IndexManagement with its anti-forgery token.
+        private static string Clear(Site site)
+        {
+            string token = Regex.Match(site.Get("/Index/IndexManagement"), "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]*)\"").Groups[1].Value;
+            return site.Post("/Index/ClearAllIndex", "__RequestVerificationToken", WebUtility.HtmlDecode(token));
+        }
+
         private static string Base64(string text)
         {
             return Uri.EscapeDataString(Convert.ToBase64String(Encoding.UTF8.GetBytes(text)));
@@ -27,13 +35,14 @@ namespace ElnoFen.Tests
             Site admin = Site.Admin();
             Assert.Contains(Resource.MsgSuccess, Upload(admin, "DAY|2031-01-01|2031-01-02|#", "Rainfall|1.5|2", "|7|8", "Temperature|30|31.256", "#"));
             Upload(admin, "DAY|2031-01-02|#", "Rainfall|4", "#");
+            Assert.Contains(Resource.MsgSuccess, Upload(admin, "DAY|2031-01-03", "Rainfall|5"));
 
             string json = new Site().Get("/Home/GetIndex?indexTypeCode=DAY");
 
             Assert.Contains("\"header\":[\"Index name\",", json);
             Assert.Contains("\"01/01/2031\",\"02/01/2031\"", json);
             Assert.Contains("{\"Index name\":\"Rainfall\",", json);
-            Assert.Contains("\"01/01/2031\":\"1.50\",\"02/01/2031\":\"4.00\"", json);
+            Assert.Contains("\"01/01/2031\":\"1.50\",\"02/01/2031\":\"4.00\",\"03/01/2031\":\"5.00\"", json);
             Assert.Contains("\"01/01/2031\":\"7.00\",\"02/01/2031\":\"8.00\"", json);
             Assert.Contains("\"02/01/2031\":\"31.26\"", json);
         }
@@ -62,13 +71,39 @@ namespace ElnoFen.Tests
         }
 
         [Fact]
+        public void UploadOfAFileThatIsNoWorkbookSaysSoAndKeepsItOnlyAsAWorkbook()
+        {
+            string name = Site.Unique("notes") + ".txt";
+            Assert.Contains(Resource.MsgErrUploadExcelFile, Site.Admin().PostFile("/Index/UploadIndexFile", "indexFile", name, Encoding.UTF8.GetBytes("plain notes")));
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../src/Content/UploadFiles");
+            Assert.Empty(Directory.GetFiles(folder, "*" + name));
+        }
+
+        [Fact]
+        public void UploadByAVisitorWhoHasNotSignedInIsNotShownAsSaved()
+        {
+            Assert.Contains(Resource.MsgFailed, Upload(new Site(), "DAY|2031-01-01|#", "Rainfall|1", "#"));
+        }
+
+        [Fact]
         public void ClearAllIndexEmptiesTheTable()
         {
             Site admin = Site.Admin();
             Upload(admin, "DAY|2031-02-01|#", "Rainfall|3", "#");
-            Assert.Contains("/Index/ClearAllIndex", admin.Get("/Index/IndexManagement"));
-            Assert.Contains(Resource.MsgSuccess, admin.Get("/Index/ClearAllIndex"));
+            Assert.Contains(Resource.MsgSuccess, Clear(admin));
             Assert.Equal("{\"header\":[\"Index name\"],\"body\":[]}", new Site().Get("/Home/GetIndex?indexTypeCode=DAY"));
+        }
+
+        [Fact]
+        public void ClearAllIndexTakesOnlyTheFormOfTheSignedInAdmin()
+        {
+            Site admin = Site.Admin();
+            Upload(admin, "DAY|2031-02-02|#", "Rainfall|3", "#");
+            HttpClient link = new HttpClient(new HttpClientHandler { CookieContainer = admin.Cookies }) { BaseAddress = Site.Root };
+            Assert.False(link.GetAsync("/Index/ClearAllIndex").Result.IsSuccessStatusCode);
+            Assert.False(link.PostAsync("/Index/ClearAllIndex", new StringContent("")).Result.IsSuccessStatusCode);
+            Clear(new Site());
+            Assert.Contains("02/02/2031", new Site().Get("/Home/GetIndex?indexTypeCode=DAY"));
         }
 
         [Fact]
@@ -99,7 +134,7 @@ namespace ElnoFen.Tests
         public void ChartIsAPngWithAValueBeyondAThresholdInRed(string action, int width, int height)
         {
             Site admin = Site.Admin();
-            admin.Get("/Index/ClearAllIndex");
+            Clear(admin);
             Upload(admin, "DAY|2031-04-01|2031-04-02|#", "Temperature|50|60", "#");
             Assert.False(HasRed(admin.GetBytes("/Chart/" + action + "?indexCode=" + Base64("TEMP")), width, height));
 

@@ -37,9 +37,15 @@ namespace ElnoFen.Controllers
             return View();
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         [SessionExpireFilter]
         public ActionResult ClearAllIndex()
         {
+            if (Session["UserSession"] == null)
+            {
+                return RedirectToAction("Index", "Admin");
+            }
             IndexManagementModels idxModel = new IndexManagementModels();
             IdxIndexDAO idxDAO = new IdxIndexDAO(mapper);
             if (idxDAO.DeleteAllIndex())

@@ -49,7 +49,7 @@ namespace ElnoFen.DAO.Idx
                 if (indexFileUpload.indexFile != null)
                 {
                     ExcelIndexReaderUtils indexDAO = new ExcelIndexReaderUtils();
-                    String path = Path.Combine(uploadFolder, DateTime.Now.ToString("yyMMddHHmmssfff") + Path.GetFileName(indexFileUpload.indexFile.FileName));
+                    String path = Path.Combine(uploadFolder, DateTime.Now.ToString("yyMMddHHmmssfff") + Path.GetFileNameWithoutExtension(indexFileUpload.indexFile.FileName) + ".xlsx");
                     indexFileUpload.indexFile.SaveAs(path);
                     if (StringUtils.IsEmpty(indexFileUpload.indexFile.FileName))
                     {
@@ -79,6 +79,7 @@ namespace ElnoFen.DAO.Idx
                                 catch (Exception ex)
                                 {
                                     Console.WriteLine(ex.StackTrace);
+                                    indexFileUpload.errorMessage = Resource.MsgFailed;
                                     break;
                                 }
                             }

@@ -44,7 +44,7 @@ namespace ElnoFen.DAO.Utils
             int i1 = 2;
             String indexCode = "";
             List<IdxIndexModels> indexTmpList = new List<IdxIndexModels>();
-            while (!ws.Cell(i1, 1).Value.Equals(Resource.ExcelEndChar))
+            while (i1 <= ws.Dimension.End.Row && !ws.Cell(i1, 1).Value.Equals(Resource.ExcelEndChar))
             {
                 IdxIndexModels index = new IdxIndexModels();
                 if (ws.Cell(i1, 1) == null || StringUtils.IsEmpty(ws.Cell(i1, 1).Value)) // Empty index name

@@ -3,5 +3,8 @@
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
     <h2><%= Resource.IndexManagement %></h2>
     <% Html.RenderPartial("Message", Model); %>
-    <p><%= Html.ActionLink(Resource.ClearAllIndex, "ClearAllIndex", null, new { onclick = "return confirm('" + Resource.ClearAllIndex + "?');" }) %></p>
+    <% using (Html.BeginForm("ClearAllIndex", "Index")) { %>
+        <%= Html.AntiForgeryToken() %>
+        <p><input type="submit" value="<%= Resource.ClearAllIndex %>" onclick="return confirm('<%= Resource.ClearAllIndex %>?');" /></p>
+    <% } %>
 </asp:Content>
