@@ -59,7 +59,7 @@ namespace ElnoFen.Controllers
 
             MemoryStream imageStream = new MemoryStream();
             chart.SaveImage(imageStream);
-            return File(imageStream.GetBuffer(), "image/png");
+            return File(imageStream.ToArray(), "image/png");
         }
 
         public Title CreateLineTitle(string indexCode)
@@ -151,7 +151,7 @@ namespace ElnoFen.Controllers
 
             MemoryStream imageStream = new MemoryStream();
             chart.SaveImage(imageStream);
-            return File(imageStream.GetBuffer(), "image/png");
+            return File(imageStream.ToArray(), "image/png");
         }
 
         public Title CreateColumnTitle(string indexCode)

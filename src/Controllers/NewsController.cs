@@ -146,6 +146,7 @@ namespace ElnoFen.Controllers
             {
                 MstNewsTypeDAO mstNewsTypeDAO = new MstNewsTypeDAO(mapper);
                 news.newsTypeModelsList = mstNewsTypeDAO.GetAll();
+                news.errorMessage = Resource.MsgFailed;
                 return View(news);
             }
         }
