@@ -23,7 +23,7 @@ namespace ElnoFen.DAO.New
             {
                 news.newsImageName = news.newsImageFile.FileName;
                 news.newsImage = new byte[news.newsImageFile.InputStream.Length];
-                long imageLength = news.newsImageFile.InputStream.Read(news.newsImage, 0, Convert.ToInt32(news.newsImageFile.InputStream.Length));
+                news.newsImageFile.InputStream.Read(news.newsImage, 0, Convert.ToInt32(news.newsImageFile.InputStream.Length));
                 news.newsImageFile.InputStream.Close();
             }
             news.newsCode = UtilsDAO.GenerateCode("NNS");
@@ -104,7 +104,7 @@ namespace ElnoFen.DAO.New
             {
                 news.newsImageName = news.newsImageFile.FileName;
                 news.newsImage = new byte[news.newsImageFile.InputStream.Length];
-                long imageLength = news.newsImageFile.InputStream.Read(news.newsImage, 0, Convert.ToInt32(news.newsImageFile.InputStream.Length));
+                news.newsImageFile.InputStream.Read(news.newsImage, 0, Convert.ToInt32(news.newsImageFile.InputStream.Length));
                 news.newsImageFile.InputStream.Close();
             }
             news.postedBy = userSession.userCode;
