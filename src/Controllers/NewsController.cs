@@ -22,24 +22,24 @@ namespace ElnoFen.Controllers
         [SessionExpireFilter]
         public ActionResult Index()
         {
-            NewsListModels NewsModels = new NewsListModels() ;
-            NewsModels.pageIndex = 0;
+            NewsListModels newsList = new NewsListModels() ;
+            newsList.pageIndex = 0;
 
             MstNewsTypeDAO mstNewsTypeDAO = new MstNewsTypeDAO(mapper);
             MstNewsTypeModels mstNewsTypeModels = new MstNewsTypeModels();
-            NewsModels.newsTypeModelsList = mstNewsTypeDAO.GetAll();
-            NewsModels.newsTypeModelsList.Insert(0, mstNewsTypeModels);
+            newsList.newsTypeModelsList = mstNewsTypeDAO.GetAll();
+            newsList.newsTypeModelsList.Insert(0, mstNewsTypeModels);
 
-            NewNewsDAO NewsDAO = new NewNewsDAO(mapper);
+            NewNewsDAO newsDAO = new NewNewsDAO(mapper);
 
-            NewsModels.isInactive = false;
-            NewsModels.isAuthenticate = false;
+            newsList.isInactive = false;
+            newsList.isAuthenticate = false;
 
-            NewsModels.pageIndex = 1;
-            NewsModels.newsList = NewsDAO.SearchNews("", "", "", NewsModels.isInactive, NewsModels.isAuthenticate, NewsModels.pageIndex);
-            NewsModels.recordCount = NewsDAO.SearchCountNews("", "", "", NewsModels.isInactive, NewsModels.isAuthenticate);
+            newsList.pageIndex = 1;
+            newsList.newsList = newsDAO.SearchNews("", "", "", newsList.isInactive, newsList.isAuthenticate, newsList.pageIndex);
+            newsList.recordCount = newsDAO.SearchCountNews("", "", "", newsList.isInactive, newsList.isAuthenticate);
 
-            return View(NewsModels);
+            return View(newsList);
         }
 
         [SessionExpireFilter]
@@ -51,9 +51,9 @@ namespace ElnoFen.Controllers
             newsList.newsTypeModelsList = mstNewsTypeDAO.GetAll();
             newsList.newsTypeModelsList.Insert(0, mstNewsTypeModels);
 
-            NewNewsDAO NewsDAO = new NewNewsDAO(mapper);
-            newsList.newsList = NewsDAO.SearchNews(newsList.newsTitle, newsList.newsTypeCode, newsList.newsContent, newsList.isInactive, newsList.isAuthenticate, newsList.pageIndex);
-            newsList.recordCount = NewsDAO.SearchCountNews(newsList.newsTitle, newsList.newsTypeCode, newsList.newsContent, newsList.isInactive, newsList.isAuthenticate);
+            NewNewsDAO newsDAO = new NewNewsDAO(mapper);
+            newsList.newsList = newsDAO.SearchNews(newsList.newsTitle, newsList.newsTypeCode, newsList.newsContent, newsList.isInactive, newsList.isAuthenticate, newsList.pageIndex);
+            newsList.recordCount = newsDAO.SearchCountNews(newsList.newsTitle, newsList.newsTypeCode, newsList.newsContent, newsList.isInactive, newsList.isAuthenticate);
             return View("Index", newsList);
         }
 
@@ -95,8 +95,8 @@ namespace ElnoFen.Controllers
 
             news.newsImageFile = Request.Files["newsImageFile"];                              
 
-            NewNewsDAO NewNewsDAO = new NewNewsDAO(mapper);
-            if (NewNewsDAO.CreateNews(news, userModels))
+            NewNewsDAO newNewsDAO = new NewNewsDAO(mapper);
+            if (newNewsDAO.CreateNews(news, userModels))
             {
                 news.infoMessage = Resource.MsgSuccess;
                 return RedirectToAction("Index", "News");
@@ -120,12 +120,12 @@ namespace ElnoFen.Controllers
         public ActionResult Edit(string newsCode)
         {           
             NewNewsDAO newNewsDAO = new NewNewsDAO(mapper);
-            NewsModels mstNews = newNewsDAO.getNews(newsCode);
+            NewsModels news = newNewsDAO.getNews(newsCode);
 
             MstNewsTypeDAO mstNewsTypeDAO = new MstNewsTypeDAO(mapper);
-            mstNews.newsTypeModelsList = mstNewsTypeDAO.GetAll();
+            news.newsTypeModelsList = mstNewsTypeDAO.GetAll();
 
-            return View(mstNews);
+            return View(news);
         }        
 
         [HttpPost]

@@ -48,7 +48,7 @@ namespace ElnoFen.DAO.Idx
             {
                 if (indexFileUpload.indexFile != null)
                 {
-                    ExcelIndexReaderUtils indexDAO = new ExcelIndexReaderUtils();
+                    ExcelIndexReaderUtils excelReader = new ExcelIndexReaderUtils();
                     String path = Path.Combine(uploadFolder, DateTime.Now.ToString("yyMMddHHmmssfff") + Path.GetFileNameWithoutExtension(indexFileUpload.indexFile.FileName) + ".xlsx");
                     indexFileUpload.indexFile.SaveAs(path);
                     if (StringUtils.IsEmpty(indexFileUpload.indexFile.FileName))
@@ -62,7 +62,7 @@ namespace ElnoFen.DAO.Idx
                         ExcelWorksheet worksheet = package.Workbook.Worksheets[1];
                         String errorMsg = String.Empty;
 
-                        IList<IdxIndexModels> indexList = indexDAO.GetIndexFromExcel(worksheet, mapper, out errorMsg);
+                        IList<IdxIndexModels> indexList = excelReader.GetIndexFromExcel(worksheet, mapper, out errorMsg);
                         if (!StringUtils.IsEmpty(errorMsg))
                         {
                             indexFileUpload.errorMessage = errorMsg;
@@ -191,23 +191,23 @@ namespace ElnoFen.DAO.Idx
             IList<IDictionary<string, string>> resultList = new List<IDictionary<string, string>>();
             foreach (ArrayList list in indexList)
             {
-                IDictionary<string, string> page = new Dictionary<string, string>();
+                IDictionary<string, string> row = new Dictionary<string, string>();
                 for (int i = 0; i < list.Count; i++)
                 {
                     String index = list[i].ToString();
                     if (i == 0)
                     {
-                        page.Add(Resource.IndexName, index);
+                        row.Add(Resource.IndexName, index);
                     }
                     else
                     {
-                        if (!page.ContainsKey(timeList[i - 1]))
+                        if (!row.ContainsKey(timeList[i - 1]))
                         {
-                            page.Add(timeList[i - 1], index);
+                            row.Add(timeList[i - 1], index);
                         }
                     }
                 }
-                resultList.Add(page);
+                resultList.Add(row);
             }
 
             IDictionary<String, Object> result = new Dictionary<String, Object>();

@@ -17,13 +17,13 @@ namespace ElnoFen.DAO.Utils
             errorMsg = "";
             String indexTypeCode = ws.Cell(1, 1).Value;
             MstIndexTypeDAO indexTypeDAO = new MstIndexTypeDAO(mapper);
-            MstIndexTypeModels indextType = indexTypeDAO.GetIndexType(indexTypeCode);
-            if (indextType == null)
+            MstIndexTypeModels indexType = indexTypeDAO.GetIndexType(indexTypeCode);
+            if (indexType == null)
             {
                 errorMsg = String.Format(Resource.MsgErrIndexTypeNotExist, indexTypeCode);
                 return null;
             }
-            String format = indextType.typeTimeFormat;
+            String format = indexType.typeTimeFormat;
 
             IList<DateTime> timeList = new List<DateTime>();
             for (int i = 2; ws.Cell(1, i) != null && !StringUtils.IsEmpty(ws.Cell(1, i).Value) && !ws.Cell(1, i).Value.Equals(Resource.ExcelEndChar); i++)
@@ -41,13 +41,13 @@ namespace ElnoFen.DAO.Utils
 
             MstIndexDAO indexDAO = new MstIndexDAO(mapper);
             int indexSeq = 0;
-            int i1 = 2;
+            int rowIndex = 2;
             String indexCode = "";
             List<IdxIndexModels> indexTmpList = new List<IdxIndexModels>();
-            while (i1 <= ws.Dimension.End.Row && !ws.Cell(i1, 1).Value.Equals(Resource.ExcelEndChar))
+            while (rowIndex <= ws.Dimension.End.Row && !ws.Cell(rowIndex, 1).Value.Equals(Resource.ExcelEndChar))
             {
                 IdxIndexModels index = new IdxIndexModels();
-                if (ws.Cell(i1, 1) == null || StringUtils.IsEmpty(ws.Cell(i1, 1).Value)) // Empty index name
+                if (ws.Cell(rowIndex, 1) == null || StringUtils.IsEmpty(ws.Cell(rowIndex, 1).Value)) // Empty index name
                 {
                     index.indexCode = indexCode;
                     indexSeq++;
@@ -55,10 +55,10 @@ namespace ElnoFen.DAO.Utils
                 }
                 else // Display index name
                 {
-                    String code = indexDAO.GetIndexCode(ws.Cell(i1, 1).Value.Trim(), "");
+                    String code = indexDAO.GetIndexCode(ws.Cell(rowIndex, 1).Value.Trim(), "");
                     if (code == null)
                     {
-                        errorMsg = String.Format(Resource.MsgErrNotExistIndexNameUploadExcelFile, i1, 1, ws.Cell(i1, 1).Value);
+                        errorMsg = String.Format(Resource.MsgErrNotExistIndexNameUploadExcelFile, rowIndex, 1, ws.Cell(rowIndex, 1).Value);
                         return null;
                     }
                     indexCode = code;
@@ -67,7 +67,7 @@ namespace ElnoFen.DAO.Utils
                     indexSeq = 0;
                 }
                 indexTmpList.Add(index);
-                ++i1;
+                ++rowIndex;
             }
 
             for (int i = 0; i < indexTmpList.Count; i++)

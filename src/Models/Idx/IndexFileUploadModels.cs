@@ -1,5 +1,5 @@
 /*
- * Holds one posted file for model binding, stored in the private bs field and exposed as
+ * Holds one posted file for model binding, stored in the private _indexFile field and exposed as
  * indexFile.
  */
 using System.ComponentModel.DataAnnotations;
@@ -9,12 +9,12 @@ namespace ElnoFen.Models.Idx
 {
     public class IndexFileUploadModels : BaseModels
     {
-        private HttpPostedFileBase bs;
+        private HttpPostedFileBase _indexFile;
 
         public HttpPostedFileBase indexFile
         {
-            get { return bs; }
-            set { bs = value; }
+            get { return _indexFile; }
+            set { _indexFile = value; }
         }
     }
 }
